@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Writes default upgrade data for any type missing from prefs; existing progress is never
+/// overwritten.
+/// </summary>
+public class FirstStart : MonoBehaviour {
+	void Start () {
+		foreach (Upgrade.Type numb in System.Enum.GetValues(typeof(Upgrade.Type))) {
+
+
+			Upgrade upgrade = new Upgrade (numb.ToString ());
+			if (!upgrade.InitializeUsingPrefsData ()) {
+				if (numb == Upgrade.Type.Armor) {
+					// Arguments are start level, max level, starting cost and cost multiplier.
+					NewUpgrade (upgrade, 3, 10, 50, 5);
+				}
+				if (numb == Upgrade.Type.MainGun) {
+					NewUpgrade (upgrade, 1, 5, 150, 3);
+				}
+				if (numb == Upgrade.Type.Defenders) {
+					NewUpgrade (upgrade, 0, 4, 250, 3);
+				}
+				if (numb == Upgrade.Type.Drones) {
+					NewUpgrade (upgrade, 0, 5, 500, 2);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Writes to prefs and then reloads the upgrade from them.
+	/// </summary>
+	public void NewUpgrade (Upgrade upgrade, int startLevel, int maxLevel, int startingCost, int costMultiplier) {
+		upgrade.NewData (startLevel, maxLevel, startingCost, costMultiplier);
+	}
+}

@@ -47,8 +47,8 @@ public class UI_Intro : MonoBehaviour {
 	void CheckLevelState (Level.LevelStates state) {
 		if (state == Level.LevelStates.start) {
 			// Mission number is difficulty times 100 plus one, e.g. difficulty 0.04 gives
-			// "Mission.5.Start"; the cast truncates toward zero.
-			StartCoroutine (DelayedText (Localisation.GetString ("Mission") + "." + ((int)(PrefsManager.Difficulty * 100f) + 1).ToString () + "." + Localisation.GetString ("Start")));
+			// "Mission.5.Start".
+			StartCoroutine (DelayedText (Localisation.GetString ("Mission") + "." + (Mathf.RoundToInt (PrefsManager.Difficulty * 100f) + 1).ToString () + "." + Localisation.GetString ("Start")));
 		}
 	}
 

@@ -23,12 +23,12 @@ public class UI_Outro : MonoBehaviour {
 		if (outcome) {
 			// On success the shown number has no plus one, which assumes the difficulty has
 			// already been raised for the next mission by this point.
-			textFinishState.text = Localisation.GetString ("Mission") + "." + ((int)(PrefsManager.Difficulty * 100f)).ToString () + "." + Localisation.GetString ("Complete");
+			textFinishState.text = Localisation.GetString ("Mission") + "." + (Mathf.RoundToInt (PrefsManager.Difficulty * 100f)).ToString () + "." + Localisation.GetString ("Complete");
 			textNextButton.text = Localisation.GetString ("Next");
 		} else {
 			// On failure the number keeps the plus one, matching the intro's numbering for the
 			// same mission.
-			textFinishState.text = Localisation.GetString ("Mission") + "." + ((int)(PrefsManager.Difficulty * 100f) + 1).ToString () + "." + Localisation.GetString ("Fail");
+			textFinishState.text = Localisation.GetString ("Mission") + "." + (Mathf.RoundToInt (PrefsManager.Difficulty * 100f) + 1).ToString () + "." + Localisation.GetString ("Fail");
 			textNextButton.text = Localisation.GetString ("Restart");
 		}
 

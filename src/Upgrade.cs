@@ -17,12 +17,8 @@ public class Upgrade {
 		this.name = name;
 	}
 	
-	/// <summary>
-	/// Allows buying at currentLevel equal to maxLevel; the window disables its button at max, so
-	/// that limit is applied there.
-	/// </summary>
 	public bool CanUpgrade () {
-		if (PrefsManager.Coins >= UpgradePrice && currentLevel <= maxLevel) {
+		if (PrefsManager.Coins >= UpgradePrice && currentLevel < maxLevel) {
 			return true;
 		} else {
 			return false;

@@ -113,6 +113,10 @@ namespace UnityEngine {
 		public static float Cos (float f) {
 			return (float)Math.Cos (f);
 		}
+
+		public static int RoundToInt (float f) {
+			return (int)Math.Round (f);
+		}
 	}
 
 	public static class Random {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -22,9 +23,16 @@ public abstract class SceneTest {
 		Scenes.Register ();
 	}
 
+	/// <summary>
+	/// Loads the scene and runs its first frames.
+	/// </summary>
 	protected static void Load (string scene) {
 		Application.LoadLevel (scene);
-		Host.Run (Host.Step);
+		Host.Run (0.1f);
+	}
+
+	protected static void Click (string name) {
+		ExecuteEvents.Execute<IPointerClickHandler> (Get (name), new PointerEventData (EventSystem.current), ExecuteEvents.pointerClickHandler);
 	}
 
 	/// <summary>

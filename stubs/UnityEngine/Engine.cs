@@ -142,11 +142,10 @@ namespace UnityEngine {
 		}
 
 		static void Trigger (string message, Collider2D a, Collider2D b) {
-			foreach (MonoBehaviour behaviour in a.gameObject.components.OfType<MonoBehaviour> ().Where (m => m.on)) {
-				behaviour.Send (message, b);
-			}
-			foreach (MonoBehaviour behaviour in b.gameObject.components.OfType<MonoBehaviour> ().Where (m => m.on)) {
-				behaviour.Send (message, a);
+			foreach (var (self, other) in new[] { (a, b), (b, a) }) {
+				foreach (MonoBehaviour behaviour in self.gameObject.components.OfType<MonoBehaviour> ().Where (m => m.on)) {
+					behaviour.Send (message, other);
+				}
 			}
 		}
 

@@ -27,7 +27,7 @@ public class Drop_Control : MonoBehaviour {
 		if (player != null) {
 			transform.position = Vector2.MoveTowards (transform.position, player.transform.position, Time.deltaTime * 5f);
 		}
-		if (spinBonus == true) {
+		if (spinBonus == true && !isTriggered) {
 			// Squashes the x scale with a cosine to fake a spin; it uses unscaled time, so it
 			// keeps spinning while the game is paused.
 			transform.localScale = new Vector2 (Mathf.Cos (Time.unscaledTime) * 1.3f, 1.3f);

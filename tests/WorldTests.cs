@@ -31,6 +31,7 @@ public class WorldTests : SceneTest {
 		Assert.True (drop.GetComponent<AudioSource> ().isPlaying);
 		Host.Run (0.2f);
 		Assert.Contains (drop, Host.objects);
+		Assert.Equal (Vector3.zero, drop.transform.localScale);
 		Host.Run (0.1f);
 		Assert.DoesNotContain (drop, Host.objects);
 		Assert.Equal (2, heard.Count);

@@ -62,8 +62,7 @@ public class Upgrade {
 	}
 
 	public int LoadValue (int index) {
-		int temp = GetValueFromPrefs (index);
-		return temp;
+		return GetValueFromPrefs (index);
 	}
 
 	/// <summary>
@@ -88,8 +87,8 @@ public class Upgrade {
 	int GetValueFromPrefs (int index) {
 		string data = PlayerPrefs.GetString (name);
 		int startPos = Pos ("<", index, data) + 1;
-		int endPos = Pos (">", index, data) - startPos;
-		string value = data.Substring (startPos, endPos);
+		int length = Pos (">", index, data) - startPos;
+		string value = data.Substring (startPos, length);
 
 		
 		return int.Parse (value);
@@ -101,12 +100,12 @@ public class Upgrade {
 	/// </summary>
 	int Pos (string element, int elementNumber, string data) {
 
-		int temp = -1;
+		int count = -1;
 
 		for (int i = 0; i < data.Length; i++) {
 			if (data [i] == element [0]) { //takes first char from string. '<','>' symbols are chars, not strings
-				temp++;
-				if (temp == elementNumber) {
+				count++;
+				if (count == elementNumber) {
 					return i;
 				}
 			}

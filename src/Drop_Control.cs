@@ -51,8 +51,7 @@ public class Drop_Control : MonoBehaviour {
 	IEnumerator WaitFor (float seconds) {
 		// Scale zero hides the drop at once, but it keeps homing toward the player until it is
 		// destroyed.
-		Vector3 newScale = Vector3.zero;
-		transform.localScale = newScale;
+		transform.localScale = Vector3.zero;
 
 		yield return new WaitForSeconds (seconds);
 		Destroy (gameObject);

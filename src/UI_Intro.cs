@@ -72,9 +72,9 @@ public class UI_Intro : MonoBehaviour {
 		}
 		// Second pass locks in one real character from the left per step; after 30 steps any
 		// remaining tail is still random until the plain text is set below.
-		for (int i=0; i<(30); i++) {
+		for (int i = 0; i < 30; i++) {
 			StringBuilder builderString = new StringBuilder (textLine);
-			for (int a = i; a < textLine.ToCharArray ().Length; a++) {
+			for (int a = i; a < textLine.Length; a++) {
 				builderString [a] = st [Random.Range (0, st.Length)];
 
 			}
@@ -82,11 +82,11 @@ public class UI_Intro : MonoBehaviour {
 
 			yield return new WaitForSeconds (0.03f);
 		}
-		text.GetComponent<Text> ().text = textLine;
+		text.text = textLine;
 
 		yield return new WaitForSeconds (0.5f);
 		panel_CinematicEffect.GetComponent<Animator> ().SetTrigger ("RemoveLines");
-		text_IntroText.gameObject.SetActive (false);
+		text_IntroText.SetActive (false);
 		yield return new WaitForSeconds (1f);
 		// Setting the state here is what starts the waves, so the intro must finish for play to
 		// begin.

@@ -62,10 +62,6 @@ namespace UnityEngine {
 			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public GameObject gameObject {
-			get { return this; }
-		}
-
 		/// <summary>
 		/// Enables or disables at once the behaviours of this object and those below it.
 		/// </summary>

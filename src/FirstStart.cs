@@ -6,22 +6,22 @@ using UnityEngine;
 /// </summary>
 public class FirstStart : MonoBehaviour {
 	void Start () {
-		foreach (Upgrade.Type numb in System.Enum.GetValues(typeof(Upgrade.Type))) {
+		foreach (Upgrade.Type upgradeType in System.Enum.GetValues(typeof(Upgrade.Type))) {
 
 
-			Upgrade upgrade = new Upgrade (numb.ToString ());
+			Upgrade upgrade = new Upgrade (upgradeType.ToString ());
 			if (!upgrade.InitializeUsingPrefsData ()) {
-				if (numb == Upgrade.Type.Armor) {
+				if (upgradeType == Upgrade.Type.Armor) {
 					// Arguments are start level, max level, starting cost and cost multiplier.
 					NewUpgrade (upgrade, 3, 10, 50, 5);
 				}
-				if (numb == Upgrade.Type.MainGun) {
+				if (upgradeType == Upgrade.Type.MainGun) {
 					NewUpgrade (upgrade, 1, 5, 150, 3);
 				}
-				if (numb == Upgrade.Type.Defenders) {
+				if (upgradeType == Upgrade.Type.Defenders) {
 					NewUpgrade (upgrade, 0, 4, 250, 3);
 				}
-				if (numb == Upgrade.Type.Drones) {
+				if (upgradeType == Upgrade.Type.Drones) {
 					NewUpgrade (upgrade, 0, 5, 500, 2);
 				}
 			}
